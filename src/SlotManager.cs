@@ -1,0 +1,111 @@
+using UnityEngine;
+
+/// <summary>
+/// Picks a random legal move for the computer: a stone is moved into an empty slot.
+/// </summary>
+public class SlotManager : MonoBehaviour
+{
+    public Transform[] slots;
+    static string[][] validslots =  new string[9][];
+
+    void Awake()
+    {
+        Debug.Log("From SlotManager : " + slots[0]);
+    }
+   
+    /// <summary>
+    /// Every comparison here is by ToString() text, so renaming a slot or piece object in the scene
+    /// changes which moves match.
+    /// </summary>
+    public void PCturn()
+    {
+        // The table is rebuilt on each call; rows are sized one wider than the strings they are
+        // given, and unfilled entries stay null.
+        validslots[0] = new string[3];
+        validslots[1] = new string[4];
+        validslots[2] = new string[3];
+        validslots[3] = new string[4];
+        validslots[4] = new string[5];
+        validslots[5] = new string[4];
+        validslots[6] = new string[3];
+        validslots[7] = new string[4];
+        validslots[8] = new string[3];
+        validslots[0][0] = "Slot (3) (UnityEngine.RectTransform)";
+        validslots[0][1] = "Slot (1) (UnityEngine.RectTransform)";
+        validslots[1][0] = "Slot (4) (UnityEngine.RectTransform)";
+        validslots[1][1] = "Slot (UnityEngine.RectTransform)";
+        validslots[1][2] = "Slot (2) (UnityEngine.RectTransform)";
+        validslots[2][0] = "Slot (5) (UnityEngine.RectTransform)";
+        validslots[2][1] = "Slot (1) (UnityEngine.RectTransform)";
+        validslots[3][0] = "Slot (6) (UnityEngine.RectTransform)";
+        validslots[3][1] = "Slot (UnityEngine.RectTransform)";
+        validslots[3][2] = "Slot (4) (UnityEngine.RectTransform)";
+        validslots[4][0] = "Slot (7) (UnityEngine.RectTransform)";
+        validslots[4][1] = "Slot (1) (UnityEngine.RectTransform)";
+        validslots[4][2] = "Slot (3) (UnityEngine.RectTransform)";
+        validslots[4][3] = "Slot (5) (UnityEngine.RectTransform)";
+        validslots[5][0] = "Slot (8) (UnityEngine.RectTransform)";
+        validslots[5][1] = "Slot (2) (UnityEngine.RectTransform)";
+        validslots[5][2] = "Slot (4) (UnityEngine.RectTransform)";
+        validslots[6][0] = "Slot (7) (UnityEngine.RectTransform)";
+        validslots[6][1] = "Slot (3) (UnityEngine.RectTransform)";
+        validslots[7][0] = "Slot (8) (UnityEngine.RectTransform)";
+        validslots[7][1] = "Slot (4) (UnityEngine.RectTransform)";
+        validslots[7][2] = "Slot (6) (UnityEngine.RectTransform)";
+        validslots[8][0] = "Slot (7) (UnityEngine.RectTransform)";
+        validslots[8][1] = "Slot (5) (UnityEngine.RectTransform)";
+        bool isvalid = false;
+        // Loops until a move succeeds, so with no stone, or no move that passes, this never
+        // returns and the frame hangs.
+        while (!isvalid)
+        {
+            int randomslot = Random.Range(0, 9);
+            if (slots[randomslot].childCount > 0 && (slots[randomslot].GetChild(0)).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
+            {
+                // The drawn index runs from 0 to the row length minus one and is used as a slot
+                // index directly, not as a lookup into the row.
+                int nextslot = Random.Range(0, validslots[randomslot].Length);
+
+                if (slots[nextslot].childCount == 0)
+                {
+                    bool validstate = CheckValidity(randomslot, nextslot);
+                    if (validstate == true)
+                    {
+                        Transform item = slots[randomslot].GetChild(0);
+                        item.SetParent(slots[nextslot]);
+                        isvalid = true;
+                        Debug.Log("PC played 1 turn");
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Holds only when the chosen row contains the target text: "Slot(UnityEngine.RectTransform)"
+    /// with no space for slot 0, or slot 3's text for any other slot.
+    /// </summary>
+    private bool CheckValidity(int randomslot, int nextslot)
+    {
+        Debug.Log("Current = " + transform);
+        string valid_slot_value = string.Empty;
+        if (nextslot == 0)
+        {
+            valid_slot_value = "Slot(UnityEngine.RectTransform)";
+        }
+        else
+        {
+            valid_slot_value = "Slot (3) (UnityEngine.RectTransform)";
+        }
+
+        for (int j = 0; j < validslots[randomslot].Length; j++)
+        {
+            Debug.Log(j);
+            if (validslots[randomslot][j].Equals(valid_slot_value))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}
