@@ -62,9 +62,8 @@ public class SlotManager : MonoBehaviour
             int randomslot = Random.Range(0, 9);
             if (slots[randomslot].childCount > 0 && (slots[randomslot].GetChild(0)).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
             {
-                // The drawn index runs from 0 to the row length minus one and is used as a slot
-                // index directly, not as a lookup into the row.
-                int nextslot = Random.Range(0, validslots[randomslot].Length);
+                // Any slot may be drawn; CheckValidity keeps only the neighbours in the row.
+                int nextslot = Random.Range(0, 9);
 
                 if (slots[nextslot].childCount == 0)
                 {
@@ -82,8 +81,8 @@ public class SlotManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Holds only when the chosen row contains the target text: "Slot(UnityEngine.RectTransform)"
-    /// with no space for slot 0, or slot 3's text for any other slot.
+    /// Holds only when the chosen row contains the target slot's text: "Slot (UnityEngine.RectTransform)"
+    /// for slot 0, "Slot (N) (UnityEngine.RectTransform)" for slot N.
     /// </summary>
     private bool CheckValidity(int randomslot, int nextslot)
     {
@@ -91,17 +90,17 @@ public class SlotManager : MonoBehaviour
         string valid_slot_value = string.Empty;
         if (nextslot == 0)
         {
-            valid_slot_value = "Slot(UnityEngine.RectTransform)";
+            valid_slot_value = "Slot (UnityEngine.RectTransform)";
         }
         else
         {
-            valid_slot_value = "Slot (3) (UnityEngine.RectTransform)";
+            valid_slot_value = "Slot (" + nextslot + ") (UnityEngine.RectTransform)";
         }
 
         for (int j = 0; j < validslots[randomslot].Length; j++)
         {
             Debug.Log(j);
-            if (validslots[randomslot][j].Equals(valid_slot_value))
+            if (valid_slot_value.Equals(validslots[randomslot][j]))
             {
                 return true;
             }

@@ -227,6 +227,23 @@ public class GameTests
     }
 
     [Fact]
+    public void Job11_SlotManagerMovesOneStoneToAnEmptyNeighbour()
+    {
+        foreach (string board in new[] { "S........", "..S......", "SSS......", "...S.SS.." })
+        {
+            for (int draw = 0; draw < 20; draw++)
+            {
+                NewGame();
+                SlotManager manager = new GameObject("SlotManager").AddComponent<SlotManager>();
+                manager.slots = Scenes.game.slots;
+                Stage(board);
+                manager.PCturn();
+                AssertOneStoneStep(board, Board());
+            }
+        }
+    }
+
+    [Fact]
     public void ComputerPlacesAPebbleToBlockEveryLeafPair()
     {
         foreach (int[] line in lines)
