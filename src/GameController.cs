@@ -32,13 +32,15 @@ public class GameController : MonoBehaviour
     bool leafwin, checkmate, placed;
     /// <summary>
     /// Static so that code outside this class can read and change the turn parity. It is reset at
-    /// the end of each round in GameoverProcedures.
+    /// the start of a game in Awake and at the end of each round in GameoverProcedures.
     /// </summary>
     public static int moveCount = 0;
     void Awake()
     {
         SetSlotReference();
         playerside="Leaf(Clone) (UnityEngine.RectTransform)";
+        moveCount = 0;
+        Slots.moves = 0;
         InfoPanel.SetActive(false);
         InfoPanelPauseMenu.SetActive(false);
         SetObjects();

@@ -16,7 +16,7 @@ public class Slots : MonoBehaviour, IDropHandler
     public Transform previousSlotTransform;
     public GameController controller;
     /// <summary>
-    /// Static, so the count is shared by every square and persists across scene reloads.
+    /// Static, so the count is shared by every square; GameController resets it for each game and round.
     /// </summary>
     public static int moves = 0;
     public void SetReference(GameController slots)

@@ -187,11 +187,12 @@ public class GameTests
     [Fact]
     public void Job8_CheckMateScoresTwo()
     {
-        NewGame();
+        GameController game = NewGame();
         Stage("LSS.LS...");
-        string screen = Scenes.Run("drag L0 8");
-        Assert.Contains("Leaf : 2   Pebble : 0\n", screen);
-        Assert.Contains("InfoPanel\nLeaf +1 point\nCheck mate move : Bonus +1 point\n", screen);
+        Scenes.Drag(game.Leftslots[0], game.slots[8]);
+        Assert.Contains("Leaf : 2   Pebble : 0\n", Scenes.Screen());
+        Scenes.Settle();
+        Assert.Contains("InfoPanel\nLeaf +1 point\nCheck mate move : Bonus +1 point\n", Scenes.Screen());
     }
 
     [Fact]
@@ -224,6 +225,25 @@ public class GameTests
         Scenes.Drag(game.Leftslots[0], game.slots[0]);
         Assert.Equal(".........", Board());
         Assert.Equal(NewGameScreen, Scenes.Run("click Resume"));
+    }
+
+    [Fact]
+    public void Job9_PlayAfterExitStartsANewGameUnderTheFirstRules()
+    {
+        NewGame();
+        Stage("LL.......");
+        Slots.moves = 2;
+        Assert.Contains("InfoPanel\nLeaf +1 point\n", Scenes.Run("drag L0 2"));
+        Scenes.Run("click Exit");
+        Scenes.Run("click Play");
+        GameController game = Scenes.game;
+        Scenes.Run("drag L0 4");
+        Scenes.Drag(game.slots[4], new[] { 1, 3, 5, 7 }.Select(square => game.slots[square]).First(square => square.childCount == 0));
+        Assert.Equal("L", Scenes.Piece(game.slots[4]));
+        Scenes.Run("drag L1 " + Board().IndexOf('.'));
+        Stage("LSS.LS...");
+        Scenes.Drag(game.Leftslots[0], game.slots[8]);
+        Assert.Contains("Leaf : 2   Pebble : 0\n", Scenes.Screen());
     }
 
     [Fact]
