@@ -44,7 +44,7 @@ namespace UnityEngine
             objects.Clear();
             coroutines.Clear();
             buildScene(index);
-            Send(objects.ToArray(), "Awake");
+            Send("Awake");
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
-            Send(objects.ToArray(), "Update");
+            Send("Update");
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
                 if (coroutine.frame < frame && coroutine.wake <= time && coroutines.Contains(coroutine))
@@ -65,9 +65,12 @@ namespace UnityEngine
             time += frameTime;
         }
 
-        static void Send(GameObject[] targets, string message)
+        /// <summary>
+        /// Calls the message on each script of the scene's active objects, as they stand when it starts.
+        /// </summary>
+        static void Send(string message)
         {
-            foreach (GameObject target in targets)
+            foreach (GameObject target in objects.ToArray())
             {
                 if (!target || !target.activeInHierarchy)
                 {
