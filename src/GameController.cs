@@ -298,7 +298,18 @@ public class GameController : MonoBehaviour
     }
     void randomMove()
     {
-        bool move = false;
+        // With no stone that has an empty neighbour there is no move, and the loop is skipped.
+        bool move = true;
+        for (int fromslot = 0; fromslot < 9; fromslot++)
+        {
+            for (int toslot = 0; toslot < 9; toslot++)
+            {
+                if (slots[fromslot].childCount > 0 && slots[fromslot].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[toslot].childCount == 0 && Array.IndexOf(validslots[fromslot], slots[toslot].ToString()) >= 0)
+                {
+                    move = false;
+                }
+            }
+        }
         Debug.Log("Slept");
         // Keeps drawing random slots until it finds a stone that has an empty neighbour. Each draw
         // that fails leaves the board as it was.

@@ -54,9 +54,19 @@ public class SlotManager : MonoBehaviour
         validslots[7][2] = "Slot (6) (UnityEngine.RectTransform)";
         validslots[8][0] = "Slot (7) (UnityEngine.RectTransform)";
         validslots[8][1] = "Slot (5) (UnityEngine.RectTransform)";
-        bool isvalid = false;
-        // Loops until a move succeeds, so with no stone, or no move that passes, this never
-        // returns and the frame hangs.
+        // With no stone that has an empty neighbour there is no move, and the loop is skipped;
+        // else it draws until a move succeeds.
+        bool isvalid = true;
+        for (int fromslot = 0; fromslot < 9; fromslot++)
+        {
+            for (int toslot = 0; toslot < 9; toslot++)
+            {
+                if (slots[fromslot].childCount > 0 && (slots[fromslot].GetChild(0)).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[toslot].childCount == 0 && CheckValidity(fromslot, toslot))
+                {
+                    isvalid = false;
+                }
+            }
+        }
         while (!isvalid)
         {
             int randomslot = Random.Range(0, 9);

@@ -83,9 +83,9 @@ public class Slots : MonoBehaviour, IDropHandler
         // Drops onto an occupied square are ignored except that no win check runs either.
         if (!item)
         {
-            // Only the piece whose ToString() matches the stored side to move is handled; others
-            // stay wherever the drag system leaves them.
-            if ((DragHandler.itembeingdragged.transform).ToString().Equals(GameController.playerside))
+            // Only the piece whose ToString() matches the stored side to move, dropped on a board
+            // square, is handled; others stay wherever the drag system leaves them.
+            if ((DragHandler.itembeingdragged.transform).ToString().Equals(GameController.playerside) && System.Array.IndexOf(controller.slots, transform) >= 0)
             {
                 previousslot = GetPreviousSlot();
                 previousSlotTransform = DragHandler.itembeingdragged.transform.parent;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -131,6 +132,7 @@ public class GameTests
         string before = Scenes.Screen();
         Scenes.Drag(game.Leftslots[1], game.slots[4]);
         Scenes.Drag(game.Rightslots[1], game.slots.First(square => square.childCount == 0));
+        Scenes.Drag(game.Leftslots[1], game.Rightslots[0]);
         Assert.Equal(before, Scenes.Screen());
     }
 
@@ -261,6 +263,12 @@ public class GameTests
                 AssertOneStoneStep(board, Board());
             }
         }
+        NewGame();
+        SlotManager trapped = new GameObject("SlotManager").AddComponent<SlotManager>();
+        trapped.slots = Scenes.game.slots;
+        Stage("SSLSL.L..");
+        Assert.True(Task.Run(trapped.PCturn).Wait(5000), "PCturn hangs when no stone can move");
+        Assert.Equal("SSLSL.L..", Board());
     }
 
     [Fact]
@@ -300,6 +308,10 @@ public class GameTests
         Stage("S.S....S.");
         random.PCturn();
         AssertOneStoneStep("S.S....S.", Board());
+        GameController trapped = NewGame();
+        Stage("SSLSL.L..");
+        Assert.True(Task.Run(trapped.PCturn).Wait(5000), "PCturn hangs when no stone can move");
+        Assert.Equal("SSLSL.L..", Board());
     }
 
     [Fact]
