@@ -16,8 +16,8 @@ public class GameController : MonoBehaviour
     public Button Pause;
     public Text Leaftxt, Pebbletxt;
     /// <summary>
-    /// Holds the Transform.ToString() name of whose turn it is. Start2 reacts when it holds the
-    /// stone name, which code outside this class sets after the human's move.
+    /// Holds the Transform.ToString() name of whose turn it is. DelayedPCturn reacts when it holds
+    /// the stone name, which code outside this class sets after the human's move.
     /// </summary>
     public static string playerside="Leaf(Clone) (UnityEngine.RectTransform)";
     static string[][] validslots = new string[9][]; // 9 Rows
@@ -48,9 +48,9 @@ public class GameController : MonoBehaviour
     }
     private void Update()
     {
-        // A new coroutine is started every frame. Start2 returns at once unless it is the PC's
-        // turn, so the frame cost stays small and the turn logic lives in one place.
-        StartCoroutine(Start2());
+        // A new coroutine is started every frame. DelayedPCturn returns at once unless it is the
+        // PC's turn, so the frame cost stays small and the turn logic lives in one place.
+        StartCoroutine(DelayedPCturn());
     }
     /// <summary>
     /// Creates three leaves and three stones on the side slots, one per slot, and refreshes the
@@ -649,8 +649,8 @@ public class GameController : MonoBehaviour
                 leafpoint++;
             }
             Leaftxt.text = "Leaf : " + leafpoint;
-            // leafwin keeps Start2 from starting a PC turn while the round-end panel is showing.
-            // Continuegame and RestartGame clear it.
+            // leafwin keeps DelayedPCturn from starting a PC turn while the round-end panel is
+            // showing. Continuegame and RestartGame clear it.
             leafwin = true;
         }
         else if (winner.Equals("Pebble"))
@@ -697,7 +697,7 @@ public class GameController : MonoBehaviour
     /// the leaf has not just won a round. playerside goes back to the leaf name before the one
     /// second wait, so frames during that wait start no second PC turn.
     /// </summary>
-    IEnumerator Start2()
+    IEnumerator DelayedPCturn()
     {
         if (playerside.Equals("Stone(Clone) (UnityEngine.RectTransform)") && !leafwin)
         {
