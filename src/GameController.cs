@@ -326,11 +326,11 @@ public class GameController : MonoBehaviour
                 {
                     Debug.Log("Child found is stone");
                     // Get the valid slots on a particular direction corresponding to a particular randomslot
-                    int somenumber = UnityEngine.Random.Range(0, validslots[randomslot].Length);
-                    Debug.Log("Some number = " + somenumber);
+                    int neighbourindex = UnityEngine.Random.Range(0, validslots[randomslot].Length);
+                    Debug.Log("Neighbour index = " + neighbourindex);
                     int nextslot;
                     // Check for the 'Slot (Rect Transform)' condition
-                    if (validslots[randomslot][somenumber].Equals("Slot (UnityEngine.RectTransform)"))
+                    if (validslots[randomslot][neighbourindex].Equals("Slot (UnityEngine.RectTransform)"))
                     {
                         nextslot = 0;
                     }
@@ -340,11 +340,11 @@ public class GameController : MonoBehaviour
                         // (UnityEngine.RectTransform)", index 6 is '3', and '3' - '0' gives slot
                         // 3. The unnumbered name is handled above as slot 0, because its index 6
                         // is not a digit.
-                        char nextslotChar = validslots[randomslot][somenumber][6];
-                        Debug.Log("validslots[randomslot][somenumber][7] = " + validslots[randomslot][somenumber][6]);
+                        char nextslotChar = validslots[randomslot][neighbourindex][6];
+                        Debug.Log("validslots[randomslot][neighbourindex][6] = " + nextslotChar);
                         nextslot = nextslotChar - '0';
                     }
-                    Debug.Log("Next slot char = " + nextslot);
+                    Debug.Log("Next slot = " + nextslot);
                     //Move Stone to next slot
                     if (slots[nextslot].childCount == 0)
                     {
