@@ -19,9 +19,9 @@ public class Slots : MonoBehaviour, IDropHandler
     /// Static, so the count is shared by every square; GameController resets it for each game and round.
     /// </summary>
     public static int moves = 0;
-    public void SetReference(GameController slots)
+    public void SetReference(GameController gameController)
     {
-        controller = slots;
+        controller = gameController;
     }
     public GameObject item
     {
