@@ -58,18 +58,12 @@ public class GameController : MonoBehaviour
     /// </summary>
     void SetObjects()
     {
-        GameObject go = Instantiate(Leaf);
-        GameObject go2 = Instantiate(Leaf);
-        GameObject go3 = Instantiate(Leaf);
-        GameObject go4 = Instantiate(Stone);
-        GameObject go5 = Instantiate(Stone);
-        GameObject go6 = Instantiate(Stone);
-        go.transform.SetParent(Leftslots[0]);
-        go2.transform.SetParent(Leftslots[1]);
-        go3.transform.SetParent(Leftslots[2]);
-        go4.transform.SetParent(Rightslots[0]);
-        go5.transform.SetParent(Rightslots[1]);
-        go6.transform.SetParent(Rightslots[2]);
+        Instantiate(Leaf).transform.SetParent(Leftslots[0]);
+        Instantiate(Leaf).transform.SetParent(Leftslots[1]);
+        Instantiate(Leaf).transform.SetParent(Leftslots[2]);
+        Instantiate(Stone).transform.SetParent(Rightslots[0]);
+        Instantiate(Stone).transform.SetParent(Rightslots[1]);
+        Instantiate(Stone).transform.SetParent(Rightslots[2]);
         Leaftxt.text = "Leaf : " + leafpoint;
         Pebbletxt.text = "Pebble : " + pebblepoint;
     }
@@ -514,20 +508,17 @@ public class GameController : MonoBehaviour
         // checks keeps one move from scoring twice.
         if(!checkmate) 
         {
-            bool win=false;
             // First row
             if (slots[0].childCount > 0 && slots[1].childCount > 0 && slots[2].childCount > 0)
             {
                 if (slots[0].GetChild(0).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)") && slots[1].GetChild(0).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)") && slots[2].GetChild(0).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Leaf wins");
-                    win = true;
                     GameOver("Leaf");
                 }
                 else if (slots[0].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[1].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[2].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Pebble wins");
-                    win = true;
                     GameOver("Pebble");
                 }
             }
@@ -537,13 +528,11 @@ public class GameController : MonoBehaviour
                 if (slots[3].GetChild(0).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)") && slots[4].GetChild(0).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)") && slots[5].GetChild(0).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Leaf wins");
-                    win = true;
                     GameOver("Leaf");
                 }
                 else if (slots[3].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[4].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[5].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Pebble wins");
-                    win = true;
                     GameOver("Pebble");
 
                 }
@@ -555,13 +544,11 @@ public class GameController : MonoBehaviour
                 {
 
                     Debug.Log("Leaf wins");
-                    win = true;
                     GameOver("Leaf");
                 }
                 else if (slots[6].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[7].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[8].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Pebble wins");
-                    win = true;
                     GameOver("Pebble");
 
                 }
@@ -573,14 +560,12 @@ public class GameController : MonoBehaviour
                 {
 
                     Debug.Log("Leaf wins");
-                    win = true;
                     GameOver("Leaf");
                 }
 
                 else if (slots[0].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[3].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[6].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Pebble wins");
-                    win = true;
                     GameOver("Pebble");
                 }
             }
@@ -591,13 +576,11 @@ public class GameController : MonoBehaviour
                 {
 
                     Debug.Log("Leaf wins");
-                    win = true;
                     GameOver("Leaf");
                 }
                 else if (slots[1].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[4].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[7].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Pebble wins");
-                    win = true;
                     GameOver("Pebble");
 
                 }
@@ -609,13 +592,11 @@ public class GameController : MonoBehaviour
                 {
 
                     Debug.Log("Leaf wins");
-                    win = true;
                     GameOver("Leaf");
                 }
                 else if (slots[2].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[5].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[8].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
                 {
                     Debug.Log("Pebble wins");
-                    win = true;
                     GameOver("Pebble");
 
                 }
