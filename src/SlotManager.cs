@@ -61,7 +61,7 @@ public class SlotManager : MonoBehaviour
         {
             for (int toslot = 0; toslot < 9; toslot++)
             {
-                if (slots[fromslot].childCount > 0 && (slots[fromslot].GetChild(0)).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[toslot].childCount == 0 && CheckValidity(fromslot, toslot))
+                if (slots[fromslot].childCount > 0 && slots[fromslot].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)") && slots[toslot].childCount == 0 && CheckValidity(fromslot, toslot))
                 {
                     isvalid = false;
                 }
@@ -70,18 +70,16 @@ public class SlotManager : MonoBehaviour
         while (!isvalid)
         {
             int randomslot = Random.Range(0, 9);
-            if (slots[randomslot].childCount > 0 && (slots[randomslot].GetChild(0)).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
+            if (slots[randomslot].childCount > 0 && slots[randomslot].GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
             {
                 // Any slot may be drawn; CheckValidity keeps only the neighbours in the row.
                 int nextslot = Random.Range(0, 9);
 
                 if (slots[nextslot].childCount == 0)
                 {
-                    bool validstate = CheckValidity(randomslot, nextslot);
-                    if (validstate == true)
+                    if (CheckValidity(randomslot, nextslot))
                     {
-                        Transform item = slots[randomslot].GetChild(0);
-                        item.SetParent(slots[nextslot]);
+                        slots[randomslot].GetChild(0).SetParent(slots[nextslot]);
                         isvalid = true;
                         Debug.Log("PC played 1 turn");
                     }

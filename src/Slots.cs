@@ -85,7 +85,7 @@ public class Slots : MonoBehaviour, IDropHandler
         {
             // Only the piece whose ToString() matches the stored side to move, dropped on a board
             // square, is handled; others stay wherever the drag system leaves them.
-            if ((DragHandler.itembeingdragged.transform).ToString().Equals(GameController.playerside) && System.Array.IndexOf(controller.slots, transform) >= 0)
+            if (DragHandler.itembeingdragged.transform.ToString().Equals(GameController.playerside) && System.Array.IndexOf(controller.slots, transform) >= 0)
             {
                 previousslot = GetPreviousSlot();
                 previousSlotTransform = DragHandler.itembeingdragged.transform.parent;
@@ -144,7 +144,7 @@ public class Slots : MonoBehaviour, IDropHandler
     /// </summary>
     private int GetPreviousSlot()
     {
-        string prev = (DragHandler.itembeingdragged.transform.parent).ToString();
+        string prev = DragHandler.itembeingdragged.transform.parent.ToString();
         Debug.Log("Previos = " + prev);
         if (prev.Equals("Slot (UnityEngine.RectTransform)"))
         {
@@ -193,11 +193,11 @@ public class Slots : MonoBehaviour, IDropHandler
     {
         if(transform.childCount > 0)
         {
-            if((transform.GetChild(0)).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
+            if(transform.GetChild(0).ToString().Equals("Stone(Clone) (UnityEngine.RectTransform)"))
         {
             GameController.playerside = "Leaf(Clone) (UnityEngine.RectTransform)";
         }
-        else if((transform.GetChild(0)).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)"))
+        else if(transform.GetChild(0).ToString().Equals("Leaf(Clone) (UnityEngine.RectTransform)"))
         {
             GameController.playerside = "Stone(Clone) (UnityEngine.RectTransform)";
         }
