@@ -98,7 +98,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job1_MenuOpensTheGameAndTheRulesAndComesBack()
+    public void MenuOpensTheGameAndTheRulesAndComesBack()
     {
         Scenes.Load(0);
         Assert.Equal("How to play\nbuttons: BackToMainMenu", Scenes.Run("click HowToPlay"));
@@ -107,7 +107,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job2_QuitEndsTheProgram()
+    public void QuitEndsTheProgram()
     {
         Scenes.quit = false;
         Scenes.Load(0);
@@ -116,14 +116,14 @@ public class GameTests
     }
 
     [Fact]
-    public void Job3_NewGameSetsOutThePieces()
+    public void NewGameSetsOutThePieces()
     {
         NewGame();
         Assert.Equal(NewGameScreen, Scenes.Screen());
     }
 
     [Fact]
-    public void Job4_LeafIsPlacedOnlyOnAnEmptySquareAndStonesDontMove()
+    public void LeafIsPlacedOnlyOnAnEmptySquareAndStonesDontMove()
     {
         GameController game = NewGame();
         Scenes.Run("drag L0 4");
@@ -137,7 +137,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job5_LeafMovesToAnEmptyNeighbourOnlyAfterThreePlacements()
+    public void LeafMovesToAnEmptyNeighbourOnlyAfterThreePlacements()
     {
         GameController game = NewGame();
         Stage("L........");
@@ -152,7 +152,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job6_ComputerBlocksOneSecondLaterThenMovesToCompleteItsLine()
+    public void ComputerBlocksOneSecondLaterThenMovesToCompleteItsLine()
     {
         GameController game = NewGame();
         Stage("L........");
@@ -174,7 +174,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job7_LineWinsTheRoundAndContinueLetsTheComputerBegin()
+    public void LineWinsTheRoundAndContinueLetsTheComputerBegin()
     {
         NewGame();
         Stage("LL.......");
@@ -187,7 +187,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job8_CheckMateScoresTwo()
+    public void CheckMateScoresTwo()
     {
         GameController game = NewGame();
         Stage("LSS.LS...");
@@ -198,7 +198,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job9_FivePointsWinTheMatchAndPlayagainResets()
+    public void FivePointsWinTheMatchAndPlayagainResets()
     {
         NewGame();
         string screen = "";
@@ -220,7 +220,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job10_PauseShowsThePauseMenuAndResumeHidesIt()
+    public void PauseShowsThePauseMenuAndResumeHidesIt()
     {
         GameController game = NewGame();
         Assert.EndsWith("\nInfoPanelPauseMenu\nbuttons: Pause Resume", Scenes.Run("click Pause"));
@@ -230,7 +230,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job9_PlayAfterExitStartsANewGameUnderTheFirstRules()
+    public void PlayAfterExitStartsANewGameUnderTheFirstRules()
     {
         NewGame();
         Stage("LL.......");
@@ -249,7 +249,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job11_SlotManagerMovesOneStoneToAnEmptyNeighbour()
+    public void SlotManagerMovesOneStoneToAnEmptyNeighbour()
     {
         foreach (string board in new[] { "S........", "..S......", "SSS......", "...S.SS.." })
         {
